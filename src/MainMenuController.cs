@@ -258,7 +258,7 @@ public class MainMenuController : MonoBehaviour {
 		}
 		
 		//Present
-		MenuScreen pablo=MenuScreen.CreateGuiTexture("PresentsTexture",this.transform,new Vector3(0.5f,0.84f,0.5f),presentsTexture,Tools.ScaledRect(-presentsTextureWidth/2,-presentsTextureWidth*presentsTexture.height/presentsTexture.width/2,presentsTextureWidth,presentsTextureWidth*presentsTexture.height/presentsTexture.width));
+		GUITexture pablo=MenuScreen.CreateGuiTexture("PresentsTexture",this.transform,new Vector3(0.5f,0.84f,0.5f),presentsTexture,Tools.ScaledRect(-presentsTextureWidth/2,-presentsTextureWidth*presentsTexture.height/presentsTexture.width/2,presentsTextureWidth,presentsTextureWidth*presentsTexture.height/presentsTexture.width));
 		// A zero x/y scale keeps the texture object in the scene but invisible.
 		pablo.transform.localScale=new Vector3(0,0,1);
     }

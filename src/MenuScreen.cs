@@ -491,7 +491,7 @@ public class MenuScreen : UnityEngine.MonoBehaviour
     }
 
 	public void ShowDialog(String label, String message, DialogInfo.DialogButtonsType buttonsType,
-		DialogInfo.DialogEventHandler onYes, DialogInfo.DialogEventHandler onNo, DialogInfo.DialogEventHandler onOk)
+		DialogInfo.DialogEventHandler onYes = null, DialogInfo.DialogEventHandler onNo = null, DialogInfo.DialogEventHandler onOk = null)
 	{
         // Only one dialog at a time. A second call while one is open is ignored, together with its
         // handlers.

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DragonController : MonoBehaviour {
+
+	public int stripe;
+	public float acrossStartX;
+}
