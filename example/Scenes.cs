@@ -39,8 +39,6 @@ public static class Scenes {
 		menu.header.font = Font;
 		menu.header.position = new Vector2(0.5f, 0.95f);
 		menu.header.text = header;
-		menu.scrollViewRect = new Rect(0, 90, 320, 330);
-		menu.scrollHeight = 360;
 		menu.scrollSmoothness = 4;
 		return menu;
 	}
@@ -135,6 +133,10 @@ public static class Scenes {
 		store.customGUIStyle.normal.background = Art("banner");
 		store.labelsRect = new Rect(0, 0, 300, 20);
 		store.labelsBottomPadding = 5;
+		store.labelsTopPadding = 40;
+		MenuScreen list = store.GetComponent<MenuScreen>();
+		list.scrollViewRect = new Rect(0, 75, 320, 345);
+		list.scrollHeight = 380;
 		store.buttonsPadding = 40;
 		store.buttonsInfo = new StoreMenuController.StoreButtonInfo {
 			backgroundRect = new Rect(0, 0, 300, 36),

@@ -208,9 +208,16 @@ public class MainMenuController : MonoBehaviour {
 
 
 		        }
-				// This offset only lives for the current frame, and nothing after this line reads
-				// it.
 				additionalNextPosY+=210;
+				if (AudioController.ButtonSound(Tools.ScaledRect(buttonsPos.x, buttonsPos.y+additionalNextPosY, Mathf.RoundToInt(buttonsSize.x), Mathf.RoundToInt(buttonsSize.y)), "Store"))
+				{
+					if(!unlockallchar.transactionInProgress){
+					SelectModeSceneController.Instance.SetUiType(SelectModeSceneController.UIType.StoreMenu);
+					Characterselection.instance.selectbutton.SetActive(false);
+					} else {
+						inProgress.SetActive(true);
+					}
+				}
 		}
         else 
 		{    

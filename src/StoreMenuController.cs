@@ -322,8 +322,7 @@ public class StoreMenuController : MonoBehaviour {
     /// Clears the selection on every button first, so at most one item shows as "Active".
     /// </summary>
     private static void SelectPlayerVehicle(StoreButton button) {
-        // Only the enum value is saved. Every vehicle button in InitButtons sets PlayerVehicle to
-        // None, so selecting any of them saves the None value.
+        // Only the enum value is saved.
         PlayerPrefs.SetInt(PlayerVehicleKey, (int)button.PlayerVehicle);
         StoreButton.Instance.UnselectAll();
         button.IsSelected = true;
@@ -331,6 +330,29 @@ public class StoreMenuController : MonoBehaviour {
     #region Get Bottles
 
     private void BuyBottles(string prod_id) {
+		if (!AndroidIAP.queryInventoryDone) {
+			GetComponent<MenuScreen>().ShowDialog("Warning!", "Sorry, your account is not adjusted to do payments.", MenuScreen.DialogInfo.DialogButtonsType.Ok);
+			AndroidIAP._instance.QueryInventoryFunction();
+			return;
+		}
+		if (Application.internetReachability != NetworkReachability.NotReachable) {
+			GoogleIAB.purchaseProduct(prod_id, "1");
+		}
+	}
+
+	private void OnEnable() {
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+	}
+
+	private void OnDisable() {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+	}
+
+	private void purchaseSucceededEvent(GooglePurchase purchase) {
+		if (purchase.productId == UpgradeEverythingInAppPurchaseId) {
+			AddBottlesToTotalBottlesCount(UpgradeEverythingBottlesQuantity);
+			GoogleIAB.consumeProduct(purchase.productId);
+		}
 	}
 
 	private static void AddBottlesToTotalBottlesCount(int addBottleCount) {
@@ -437,7 +459,7 @@ public class StoreMenuController : MonoBehaviour {
                         Name = "Catch Me If YOu Can",
                         ButtonType = StoreMenuButtonType.Vehicle,
                         PowerUpType = PowerUp.PowerUpType.None,
-                        PlayerVehicle = PersonController.PlayerVehicle.None,
+                        PlayerVehicle = PersonController.PlayerVehicle.TheFatDragon,
                         BottlesCount = 0,
                         IsBought = true,
                         IsSelected = false,
@@ -451,7 +473,7 @@ public class StoreMenuController : MonoBehaviour {
                         Name = "Magic Of Hawk",
                         ButtonType = StoreMenuButtonType.Vehicle,
                         PowerUpType = PowerUp.PowerUpType.None,
-                        PlayerVehicle = PersonController.PlayerVehicle.None,
+                        PlayerVehicle = PersonController.PlayerVehicle.HoverBoard,
                         BottlesCount = 25000,
                         IsBought = Convert.ToBoolean(PlayerPrefs.GetInt("HoverBoardIsBought")),
                         IsSelected = false,
@@ -465,7 +487,7 @@ public class StoreMenuController : MonoBehaviour {
                         Name = "Super Hawk",
                         ButtonType = StoreMenuButtonType.Vehicle,
                         PowerUpType = PowerUp.PowerUpType.None,
-                        PlayerVehicle = PersonController.PlayerVehicle.None,
+                        PlayerVehicle = PersonController.PlayerVehicle.StolenCape,
                         BottlesCount = 30000,
                         IsBought = Convert.ToBoolean(PlayerPrefs.GetInt("StolenCapeIsBought")),
                         IsSelected = false,
@@ -479,7 +501,7 @@ public class StoreMenuController : MonoBehaviour {
                         Name = "Desert King",
                         ButtonType = StoreMenuButtonType.Vehicle,
                         PowerUpType = PowerUp.PowerUpType.None,
-                        PlayerVehicle = PersonController.PlayerVehicle.None,
+                        PlayerVehicle = PersonController.PlayerVehicle.UFOFromPluto,
                         BottlesCount = 45000,
                         IsBought = Convert.ToBoolean(PlayerPrefs.GetInt("UFOFromPlutoIsBought")),
                         IsSelected = false,

@@ -46,10 +46,9 @@ namespace UnityEngine {
 
 		/// <summary>Forgets the scene, time, prefs, input and what was kept, as a new start of the player.</summary>
 		public static void Reset() {
-			foreach (GameObject g in scene.ToList()) {
-				g.destroyed = true;
+			foreach (GameObject g in scene.Where(g => g.transform.parent == null).ToList()) {
+				Destroy(g);
 			}
-			scene.Clear();
 			kept.Clear();
 			routines.Clear();
 			invocations.Clear();
