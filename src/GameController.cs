@@ -408,6 +408,8 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public void Reset(int level) {
 		Unpause();
+		// Level 0 has no GameController to undo the pause's time scale in Update.
+		Time.timeScale = timeScale;
 		if (level == 0) {
 			Application.LoadLevel(level);
 		} else if (level == 1) {

@@ -49,7 +49,8 @@ public static class Player {
 
 	/// <summary>Starts level 1 as the language buttons do.</summary>
 	public static void StartRun(string language = "English") {
-		Steps("Play", "click:" + language, "wait:1.1");
+		Steps("Play", "click:" + language);
+		Frames(33);
 	}
 
 	public static T Private<T>(object target, string field) {
