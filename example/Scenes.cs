@@ -60,7 +60,7 @@ public static class Scenes {
 
 		SelectModeSceneController scene = Obj("SelectModeSceneController").AddComponent<SelectModeSceneController>();
 
-		scene.mainMenu = Menu("MainMenu", "Endless Run");
+		scene.mainMenu = Menu("MainMenu", "Main Menu");
 		MainMenuController main = scene.mainMenu.gameObject.AddComponent<MainMenuController>();
 		main.menuSkin = MenuSkin;
 		main.buttonsPos = new Vector2(80, 150);

@@ -631,10 +631,17 @@ public class UIController : MonoBehaviour {
 	
 	#region Share on facebook and twitter
 	void FacebookShareOnClicked(){
+		FacebookShowPostMessageDialog();
 	}
 	
 	//Fungsi untuk membuat shere di social
 	void TwitterShareOnClicked(){
+		TwitterComposeTweet();
+	}
+	
+	// The run's score, as shared on the services' web share pages.
+	static string ShareMessage {
+		get { return string.Format("I scored {0:N0} points. Can you beat it?", StatsController.Instance.Score); }
 	}
 	
 	//FB login
@@ -644,6 +651,7 @@ public class UIController : MonoBehaviour {
 	
 	//Untuk membuat string facebook share pada social 
 	public static void FacebookShowPostMessageDialog() {
+		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?quote=" + Uri.EscapeDataString(ShareMessage));
 	}
 	
 	
@@ -658,6 +666,7 @@ public class UIController : MonoBehaviour {
 	
 	//membuat string tweet share pada social
 	public static void  TwitterComposeTweet() {
+		Application.OpenURL("https://twitter.com/intent/tweet?text=" + Uri.EscapeDataString(ShareMessage));
 	}
 
 	//Fungsi untuk membuat tweet share
