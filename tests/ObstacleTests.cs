@@ -34,3 +34,60 @@ public class ObstacleTests {
 		Assert.False(Obstacle.IsClaw(new GameObject("plain")));
 	}
 }
+
+public class ObstaclePlacementTests {
+
+	static Obstacle Placed(string name) { return GameObject.Find(name + "(Clone)").GetComponent<Obstacle>(); }
+
+	[Fact]
+	public void EachKindIsPlacedOnItsLaneAsInitObstacleSays() {
+		Player.Start();
+		Player.StartRun();
+		Obstacle plain = Placed("Obstacle");
+		Assert.Equal(-3, plain.transform.localPosition.x);
+		Assert.Equal(0, plain.transform.localPosition.y);
+		Assert.Equal(0, plain.IndexNumber);
+
+		Transform model = Placed("Arc").transform.FindChild("ModelHolder");
+		Assert.False(model.FindChild("box1").gameObject.active);
+		Assert.False(model.FindChild("plane01").gameObject.active);
+		Assert.True(model.FindChild("box2").gameObject.active);
+		Assert.Equal(1, Placed("Arc").IndexNumber);
+
+		Obstacle dragon = Placed("Dragon");
+		Assert.Equal(1, dragon.GetComponent<DragonController>().stripe);
+		Assert.Equal(new[] { -1, 0 }, dragon.FreeStripes);
+
+		Obstacle right = Placed("DragonRight");
+		Assert.Equal(20, right.transform.localPosition.x);
+		Assert.False(right.GetComponent<ConstantMotion>().enabled);
+		Assert.Equal(-20, right.GetComponent<ConstantMotion>().position.x);
+		Assert.Equal(20, Placed("DragonLeft").GetComponent<ConstantMotion>().position.x);
+
+		Assert.Equal(0.5f, Placed("DragonsFire").transform.localPosition.y);
+		BuildingsController.Instance.environmentType = BuildingsController.Environment.EnvironmentType.Mountains;
+		ObstaclesController.Instance.Restart();
+		Assert.Equal(2.35f, Placed("DragonsFire").transform.localPosition.y);
+	}
+
+	[Fact]
+	public void HeightUsesTheAltitudesAndTheCharacterLevel() {
+		Player.Start();
+		Player.StartRun();
+		Obstacle coin = Placed("Alcohol");
+		Assert.Equal(1, coin.transform.localPosition.y);
+		coin.Height = 1;
+		coin.InitObstacle(null);
+		Assert.Equal(5, coin.transform.localPosition.y);
+		coin.Height = -1;
+		coin.InitObstacle(null);
+		Assert.Equal(-1, coin.transform.localPosition.y);
+		PersonController.Instance.IsWormHole = true;
+		coin.InitObstacle(null);
+		Assert.Equal(1, coin.transform.localPosition.y);
+		Obstacle plain = Placed("Obstacle");
+		plain.Height = 1;
+		plain.InitObstacle(null);
+		Assert.Equal(4, plain.transform.localPosition.y);
+	}
+}
