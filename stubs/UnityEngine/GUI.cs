@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public class RectOffset {
-		public int left, right, top, bottom;
+		public int top;
 	}
 
 	public class GUIStyleState {
@@ -23,7 +23,6 @@ namespace UnityEngine {
 		public Font font;
 		public int fontSize;
 		public TextAnchor alignment;
-		public FontStyle fontStyle;
 		public bool wordWrap;
 		public float fixedWidth;
 
@@ -32,11 +31,10 @@ namespace UnityEngine {
 		public GUIStyle(GUIStyle other) {
 			normal = new GUIStyleState { background = other.normal.background, textColor = other.normal.textColor };
 			active = new GUIStyleState { background = other.active.background, textColor = other.active.textColor };
-			padding = new RectOffset { left = other.padding.left, right = other.padding.right, top = other.padding.top, bottom = other.padding.bottom };
+			padding = new RectOffset { top = other.padding.top };
 			font = other.font;
 			fontSize = other.fontSize;
 			alignment = other.alignment;
-			fontStyle = other.fontStyle;
 			wordWrap = other.wordWrap;
 			fixedWidth = other.fixedWidth;
 		}

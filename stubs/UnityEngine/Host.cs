@@ -92,7 +92,7 @@ namespace UnityEngine {
 			Wake(scene.ToList(), new HashSet<MonoBehaviour>());
 		}
 
-		/// <summary>LoadLevel loads at the end of the frame; the async one a frame after, loading meanwhile.</summary>
+		/// <summary>Asked from a frame, the level loads at its end; the async one is loading until then.</summary>
 		internal static void RequestLevel(int level, bool async) {
 			if (!inFrame && !async) {
 				LoadLevel(level);

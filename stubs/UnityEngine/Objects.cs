@@ -87,9 +87,7 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
-		public GUIText guiText { get { return gameObject.guiText; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public Animation animation { get { return gameObject.animation; } }
 	}
 
 	/// <summary>Position by translation alone: rotation and scale are kept but not applied.</summary>
@@ -126,8 +124,6 @@ namespace UnityEngine {
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name); }
 
@@ -239,14 +235,10 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying { get; private set; }
 
-		public void Play() {
-			isPlaying = clip != null;
-			Host.Played(clip);
-		}
+		public void Play() { Host.Played(clip); }
 
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 
 		public void PlayOneShot(AudioClip oneShot) { Host.Played(oneShot); }
 	}

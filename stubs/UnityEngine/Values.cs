@@ -37,14 +37,11 @@ namespace UnityEngine {
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
+	/// <summary>Rotations are kept and not applied.</summary>
 	public struct Quaternion {
-		public float x, y, z, w;
-
-		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
 	public struct Rect {
@@ -57,8 +54,6 @@ namespace UnityEngine {
 		public bool Contains(Vector2 point) {
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 		}
-
-		public override string ToString() { return string.Format("({0:F0}, {1:F0}, {2:F0}, {3:F0})", x, y, width, height); }
 	}
 
 	public struct Color {
