@@ -300,10 +300,10 @@ namespace UnityEngine {
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			GameObject copy = Copy(source, map);
 			copy.name = source.name + "(Clone)";
-			copy.transform.position = source.transform.position;
 			foreach (KeyValuePair<object, object> pair in map.Where(p => p.Key is Component).ToList()) {
 				CopyFields(pair.Key, pair.Value, map);
 			}
+			copy.transform.position = source.transform.position;
 			Wake(Tree(copy), new HashSet<MonoBehaviour>());
 			return (Object)map[original];
 		}
