@@ -4,16 +4,10 @@ using Xunit;
 
 public class GameOverTests {
 
-	static void Seconds(int count) {
-		for (int i = 0; i < count; i++) {
-			Host.RunFrame(1);
-		}
-	}
-
 	static void RunFor(int seconds, params (string key, int value)[] prefs) {
 		Player.Start(prefs);
 		Player.StartRun();
-		Seconds(seconds);
+		Player.Seconds(seconds);
 	}
 
 	[Fact]
@@ -25,7 +19,7 @@ public class GameOverTests {
 		Assert.True(PersonController.stopped);
 		Assert.False(GameController.Instance.gametimer);
 		Assert.DoesNotContain("my score = 0", Player.Step("hit:Obstacle(Clone)"));
-		Seconds(9);
+		Player.Seconds(9);
 		Player.Frames(1);
 		Player.Step("Play again");
 		Assert.Contains("my score = 0", Player.Step("hit:Obstacle(Clone)"));
@@ -46,10 +40,10 @@ public class GameOverTests {
 		Assert.Equal(50, StatsController.Instance.HighestScore);
 		Assert.Equal(9, StatsController.Instance.TotalBottles);
 		Assert.Equal(5, StatsController.Instance.totalalphabets);
-		Seconds(7);
+		Player.Seconds(7);
 		Assert.Equal("00:03", Player.Text("Timer"));
 		Assert.Equal(UIController.UIType.InGame, UIController.Instance.CurrentType);
-		Seconds(1);
+		Player.Seconds(1);
 		Assert.Equal(UIController.UIType.DeathScreen, UIController.Instance.CurrentType);
 	}
 
@@ -69,7 +63,7 @@ public class GameOverTests {
 		StatsController.Instance.Score = 4321;
 		textvalue.instance.alphabetcollected = 6;
 		Player.Step("hit:Obstacle(Clone)");
-		Seconds(9);
+		Player.Seconds(9);
 		Player.Frames(1);
 		foreach (string text in new[] { "Nice Try!", "4,321", "Letters Collected:", "6", "Time:", "00:04" }) {
 			Assert.Contains(text, Player.Controls);
@@ -86,7 +80,7 @@ public class GameOverTests {
 	public void MainMenuOnTheDeathScreenLoadsTheMenu() {
 		RunFor(1);
 		Player.Step("hit:Obstacle(Clone)");
-		Seconds(9);
+		Player.Seconds(9);
 		Player.Frames(1);
 		Player.Step("Main Menu");
 		Assert.Equal(0, Host.Level);
@@ -98,7 +92,7 @@ public class GameOverTests {
 		RunFor(1);
 		StatsController.Instance.Score = 2500;
 		Player.Step("hit:Obstacle(Clone)");
-		Seconds(9);
+		Player.Seconds(9);
 		Player.Frames(1);
 		Assert.Contains("url: https://twitter.com/intent/tweet?text=I%20scored%202%2C500%20points.", Player.Step("twitter-share"));
 		Assert.Contains("url: https://www.facebook.com/sharer/sharer.php?quote=I%20scored%202%2C500%20points.", Player.Step("facebook-share"));

@@ -6,12 +6,6 @@ public class GameSceneTests {
 
 	static string Timer { get { return Player.Text("Timer"); } }
 
-	static void Seconds(int count) {
-		for (int i = 0; i < count; i++) {
-			Host.RunFrame(1);
-		}
-	}
-
 	[Fact]
 	public void ARunStartsWithItsModeCharacterAndCleanFigures() {
 		Player.Start(("SelectedChar", 3));
@@ -25,7 +19,7 @@ public class GameSceneTests {
 		Assert.Equal("00:00", Timer);
 		Assert.Equal("0", Player.Text("alphabet text"));
 		Assert.NotNull(GameObject.Find("Arc(Clone)"));
-		Seconds(5);
+		Player.Seconds(5);
 		Assert.Contains("music-survival", Host.Sounds);
 
 		PlayerPrefs.SetInt("GameMode", 1);
@@ -51,12 +45,12 @@ public class GameSceneTests {
 		StatsController.Instance.Score = 12345;
 		StatsController.Instance.Multiplier = 3;
 		StatsController.Instance.BottlesCount = 7;
-		Seconds(10);
+		Player.Seconds(10);
 		Assert.Equal("12,345", GameController.Instance.scoreText.text);
 		Assert.Equal("3x", GameController.Instance.multiplierText.text);
 		Assert.Equal("7", GameController.Instance.bottlesText.text);
 		Assert.Equal("00:10", Timer);
-		Seconds(55);
+		Player.Seconds(55);
 		Assert.Equal("01:05", Timer);
 	}
 
@@ -69,11 +63,11 @@ public class GameSceneTests {
 		PowerUp powerUp = PersonController.Instance.gameObject.AddComponent<PowerUp>();
 		powerUp.powerUpType = PowerUp.PowerUpType.TigerClaw;
 		PowerUp.SetPowerUpDurationTimeForPowerUpType(PowerUp.PowerUpType.TigerClaw, 0);
-		Seconds(5);
+		Player.Seconds(5);
 		Assert.Contains("icon-lion", Player.Controls);
 		Assert.True(bar.foreground.enabled);
 		Assert.Equal(bar.width * 0.5f, bar.foreground.transform.localScale.x, 3);
-		Seconds(6);
+		Player.Seconds(6);
 		Assert.DoesNotContain("icon-lion", Player.Controls);
 		Assert.False(bar.foreground.enabled);
 	}
@@ -102,12 +96,12 @@ public class GameSceneTests {
 	public void PauseStopsTimeAndResumeCountsDownThreeSeconds() {
 		Player.Start();
 		Player.StartRun();
-		Seconds(2);
+		Player.Seconds(2);
 		Player.Step("pause");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("Letters Collected:", Player.Controls);
 		Assert.Contains("Score:", Player.Controls);
-		Seconds(3);
+		Player.Seconds(3);
 		Assert.Equal("00:02", Timer);
 		Player.Step("Resume");
 		Assert.Equal("resume_timer_13", GameController.Instance.countdownTexture.texture.name);
@@ -150,7 +144,7 @@ public class GameSceneTests {
 	public void PlayAgainOnTheInAppScreenRestartsTheRun() {
 		Player.Start();
 		Player.StartRun();
-		Seconds(3);
+		Player.Seconds(3);
 		UIController.Instance.SetUiType(UIController.UIType.InApp);
 		Player.Frames(1);
 		Player.Step("Play again");

@@ -40,6 +40,13 @@ public static class Player {
 		}
 	}
 
+	/// <summary>Frames of one second each.</summary>
+	public static void Seconds(int count) {
+		for (int i = 0; i < count; i++) {
+			Host.RunFrame(1);
+		}
+	}
+
 	/// <summary>The text or texture name of each control the last frame drew.</summary>
 	public static List<string> Controls { get { return Host.Drawn.Select(c => c.Text).ToList(); } }
 

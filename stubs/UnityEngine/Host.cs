@@ -46,10 +46,8 @@ namespace UnityEngine {
 
 		/// <summary>Forgets the scene, time, prefs, input and what was kept, as a new start of the player.</summary>
 		public static void Reset() {
-			foreach (GameObject g in scene.Where(g => g.transform.parent == null).ToList()) {
-				Destroy(g);
-			}
 			kept.Clear();
+			DestroyScene();
 			routines.Clear();
 			invocations.Clear();
 			Drawn.Clear();
@@ -79,9 +77,7 @@ namespace UnityEngine {
 		public static void LoadLevel(int level) {
 			pendingLevel = -1;
 			Application.isLoadingLevel = false;
-			foreach (GameObject g in scene.Where(g => g.transform.parent == null && !kept.Contains(g)).ToList()) {
-				Destroy(g);
-			}
+			DestroyScene();
 			Level = level;
 			building = true;
 			try {
@@ -90,6 +86,13 @@ namespace UnityEngine {
 				building = false;
 			}
 			Wake(scene.ToList(), new HashSet<MonoBehaviour>());
+		}
+
+		/// <summary>Destroys every root object but those kept by DontDestroyOnLoad.</summary>
+		static void DestroyScene() {
+			foreach (GameObject g in scene.Where(g => g.transform.parent == null && !kept.Contains(g)).ToList()) {
+				Destroy(g);
+			}
 		}
 
 		/// <summary>Asked from a frame, the level loads at its end; the async one is loading until then.</summary>
@@ -357,7 +360,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Send(MonoBehaviour behaviour, string message, object value) {
-			MethodInfo method = Method(behaviour.GetType(), message, value == null ? 0 : 1) ?? Method(behaviour.GetType(), message, 1);
+			MethodInfo method = Method(behaviour.GetType(), message, value == null ? 0 : 1);
 			if (method == null) {
 				return;
 			}
