@@ -142,7 +142,7 @@ public static class Program {
 				o.WriteLine("text: " + text.text);
 			}
 			GUITexture texture = g.GetComponent<GUITexture>();
-			if (texture != null && texture.enabled && texture.texture != null) {
+			if (texture != null && texture.enabled && texture.texture != null && texture.color.a > 0) {
 				o.WriteLine("texture: " + texture.texture.name);
 			}
 		}

@@ -256,7 +256,9 @@ public static class Scenes {
 		game.countdownTexture.enabled = false;
 
 		GameObject highscore = Obj("NewHighscore");
-		highscore.AddComponent<GUITexture>().texture = Art("highscore");
+		GUITexture banner = highscore.AddComponent<GUITexture>();
+		banner.texture = Art("highscore");
+		banner.color = new Color(0.5f, 0.5f, 0.5f, 0);
 		highscore.AddComponent<NewHighscore>();
 		Text("PopupText", "+1").gameObject.AddComponent<TextMeshDisable>();
 	}

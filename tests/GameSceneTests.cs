@@ -80,6 +80,7 @@ public class GameSceneTests {
 		StatsController.Instance.Score = 1100;
 		Player.Frames(2);
 		Assert.DoesNotContain("highscore", Host.Sounds);
+		Assert.Equal(0, banner.color.a);
 		StatsController.Instance.Score = 1300;
 		Player.Frames(1);
 		Assert.Contains("highscore", Host.Sounds);
