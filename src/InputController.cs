@@ -14,7 +14,7 @@ public class InputController : MonoBehaviour {
         public Touch touch;
 
         public bool IsTouchExists {
-            get { return GetTouchById(fingerId, out touch); }
+            get { return GetTouchById(fingerId, ref touch); }
         }
 
         public override string ToString() {
@@ -108,14 +108,14 @@ public class InputController : MonoBehaviour {
 
     private List<InputTouch> Touches { get; set; }
 
-    private static bool GetTouchById(int id, out Touch touch) {
+    // A finger that is gone leaves touch as it was last seen, so it is measured where it was lifted.
+    private static bool GetTouchById(int id, ref Touch touch) {
         foreach (var iTouch in Input.touches) {
             if (iTouch.fingerId == id) {
                 touch = iTouch;
                 return true;
             }
         }
-        touch = new Touch();
 
         return false;
     }
@@ -172,11 +172,9 @@ public class InputController : MonoBehaviour {
             }
         }
 
-        // Too short a movement clears the current input; the touch is kept unless it ended, so a
-        // longer drag can still count.
-        ResetInput();
-
-        if (touch.touch.phase == TouchPhase.Ended) {
+        // Too short a movement sets no input; the touch is kept unless it ended or its finger is
+        // gone, so a longer drag can still count.
+        if (touch.touch.phase == TouchPhase.Ended || !touch.IsTouchExists) {
             return true;
         }
 
@@ -227,8 +225,7 @@ public class InputController : MonoBehaviour {
     }
 
     private void SetNewInput(InputType inputType) {
-        LastInputType = RealInput;
-        LastInputTime = CurrentInputTime;
+        ResetInput();
         RealInput = inputType;
         CurrentInputTime = Time.time;
 

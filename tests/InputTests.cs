@@ -27,6 +27,15 @@ public class InputTests {
 		Touch(0, 0, TouchPhase.Began);
 		Touch(-40, 30, TouchPhase.Ended);
 		Assert.Equal(InputController.InputType.SwipeLeft, Input0.CurrentInput);
+
+		// A finger gone without an Ended phase is measured where it was last seen, then dropped.
+		Touch(0, 0, TouchPhase.Began);
+		Input.touches = new Touch[0];
+		Host.RunFrame(Program.FrameTime);
+		Assert.Equal(InputController.InputType.None, Input0.CurrentInput);
+		Touch(100, 0, TouchPhase.Began);
+		Touch(110, 0, TouchPhase.Moved);
+		Assert.Equal(InputController.InputType.None, Input0.CurrentInput);
 	}
 
 	[Fact]
@@ -41,6 +50,17 @@ public class InputTests {
 		Assert.True(Input0.IsInput(InputController.InputType.SwipeUp, 0.5f));
 		Host.RunFrame(0.5f);
 		Assert.False(Input0.IsInput(InputController.InputType.SwipeUp, 0.5f));
+
+		// A swipe in the frame after another keeps that one as the last input.
+		Input.touches = new[] { new Touch { fingerId = 3, position = new Vector2(300, 400), phase = TouchPhase.Began },
+			new Touch { fingerId = 4, position = new Vector2(300, 400), phase = TouchPhase.Began } };
+		Host.RunFrame(Program.FrameTime);
+		Input.touches = new[] { new Touch { fingerId = 3, position = new Vector2(300, 400), phase = TouchPhase.Stationary },
+			new Touch { fingerId = 4, position = new Vector2(300, 460), phase = TouchPhase.Moved } };
+		Host.RunFrame(Program.FrameTime);
+		Touch(60, 0, TouchPhase.Moved);
+		Assert.Equal(InputController.InputType.SwipeRight, Input0.CurrentInput);
+		Assert.True(Input0.IsInput(InputController.InputType.SwipeUp, 0.5f));
 	}
 
 	[Fact]
