@@ -132,23 +132,27 @@ public class LocationMenuController : MonoBehaviour
 	{
 		GUI.skin = noBordersSkin;
 		if (UnityEngine.Screen.height <= 520) {
-			startPosition.x = 100f;
+			stPos.x = 100f;
 		}
 		else if (UnityEngine.Screen.height <= 1020) {
-			startPosition.x = 100f;
+			stPos.x = 100f;
 		}
 		else if (UnityEngine.Screen.height > 1020 && UnityEngine.Screen.height <= 1100) {
-			startPosition.x = 127f;
+			stPos.x = 127f;
 		}
 		else if (UnityEngine.Screen.height >= 1100 && UnityEngine.Screen.height <= 1200) {
-			startPosition.x = 90f;
+			stPos.x = 90f;
 		}
 		else if (UnityEngine.Screen.height >= 2000) {
-			startPosition.x = 90f;
+			stPos.x = 90f;
 		}
 		else
 		{
-			startPosition.x = 85f;
+			stPos.x = 85f;
+		}
+		// The screen's value is where the list starts; startPosition only moves with the swipes.
+		if (!moving && currentLocation == 0) {
+			startPosition.x = stPos.x;
 		}
 	}
 	

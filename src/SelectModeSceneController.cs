@@ -45,10 +45,9 @@ public class SelectModeSceneController : MonoBehaviour {
 	private void SetMenuVisibility(UIType type, bool v)
 	{
 		MenuScreen menu = GetMenu(type);
-		GameObject g = menu.gameObject;
-		if(g != null)
+		if(menu != null)
 		{
-			g.SetActive(v);
+			menu.gameObject.SetActive(v);
 		}
 	}
 	public void HideMenu(UIType type)
@@ -59,7 +58,10 @@ public class SelectModeSceneController : MonoBehaviour {
 	{
 		SetMenuVisibility(type, true);
 		MenuScreen menu = GetMenu(type);
-		menu.ResetCloudsDeltaTime();
+		if(menu != null)
+		{
+			menu.ResetCloudsDeltaTime();
+		}
 	}
 
 
@@ -68,11 +70,10 @@ public class SelectModeSceneController : MonoBehaviour {
 	{
 		MenuScreen last = GetMenu(CurrentType);
 		MenuScreen next = GetMenu(type);
-		// Clouds carry over only when both menus exist; the loop walks next's list, so last must
-		// hold at least as many clouds.
+		// Clouds carry over only when both menus exist, as many as both lists hold.
 		if(last != null && next != null)
 		{
-			for(int i = 0; i != next.clouds.Count; i++)
+			for(int i = 0; i != next.clouds.Count && i != last.clouds.Count; i++)
 			{
 				// Both start and current position are set so the new menu's clouds continue from
 				// where the old ones were.

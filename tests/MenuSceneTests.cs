@@ -28,6 +28,7 @@ public class MenuSceneTests {
 		MenuScreen location = SelectModeSceneController.Instance.locationMenu;
 		Assert.Equal(main.clouds.Select(c => c.pos.x).ToList(), location.clouds.Select(c => c.startingPos.x).ToList());
 
+		SelectModeSceneController.Instance.statsMenu.clouds.Add(new MenuScreen.MenuCloud { image = location.clouds[0].image, startingPos = new Vector2(0.3f, 0.5f) });
 		Player.Steps("Back", "stats");
 		Assert.Equal(SelectModeSceneController.UIType.StatsMenu, Current);
 		Assert.False(Characterselection.instance.selectbutton.active);
@@ -35,6 +36,10 @@ public class MenuSceneTests {
 		Assert.Equal(SelectModeSceneController.UIType.OptionsMenu, Current);
 		Assert.True(SelectModeSceneController.Instance.optionsMenu.gameObject.active);
 		Assert.False(SelectModeSceneController.Instance.statsMenu.gameObject.active);
+		SelectModeSceneController.Instance.SetUiType(SelectModeSceneController.UIType.None);
+		Assert.False(SelectModeSceneController.Instance.optionsMenu.gameObject.active);
+		SelectModeSceneController.Instance.SetUiType(SelectModeSceneController.UIType.MainMenu);
+		Assert.True(main.gameObject.active);
 	}
 
 	[Fact]
@@ -70,11 +75,13 @@ public class MenuSceneTests {
 			Player.Frames(9);
 		}
 		Assert.Equal(2, Player.Private<int>(location, "currentLocation"));
+		Assert.Equal(100 - 2 * 220, location.startPosition.x);
 		foreach (string swipe in new[] { "swipe:right", "swipe:right", "swipe:right" }) {
 			Player.Step(swipe);
 			Player.Frames(9);
 		}
 		Assert.Equal(0, Player.Private<int>(location, "currentLocation"));
+		Assert.Equal(100, location.startPosition.x);
 		Player.Step("Back");
 		Assert.Equal(SelectModeSceneController.UIType.MainMenu, Current);
 	}
