@@ -170,7 +170,7 @@ public class GameController : MonoBehaviour {
 
     IEnumerator PlayMusic() {
         yield return new WaitForSeconds(5);
-        AudioController.PlayMusic(sceneMusicSurvival);
+        AudioController.PlayMusic(Mode == GameMode.Survival ? sceneMusicSurvival : sceneMusicNormal);
        
     }
 

@@ -274,7 +274,7 @@ public class MenuScreen : UnityEngine.MonoBehaviour
         };
 
         var labelStyleRight = new UnityEngine.GUIStyle() {
-            font = fontLeft,
+            font = fontRight,
             alignment = UnityEngine.TextAnchor.MiddleLeft,
             normal = {
                 textColor = UnityEngine.Color.white,

@@ -20,7 +20,7 @@ public class GameSceneTests {
 		Assert.Equal("0", Player.Text("alphabet text"));
 		Assert.NotNull(GameObject.Find("Arc(Clone)"));
 		Player.Seconds(5);
-		Assert.Contains("music-survival", Host.Sounds);
+		Assert.Contains("music-normal", Host.Sounds);
 
 		PlayerPrefs.SetInt("GameMode", 1);
 		GameController.Instance.Restart();
