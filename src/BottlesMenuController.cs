@@ -81,7 +81,7 @@ public class BottlesMenuController : MonoBehaviour
 
 
 	void Start()	{
-		GetComponent<MenuScreen>().OnNonScrollViewGUI += new MenuScreen.MenuScreenEventHandler(DisplayContent);
+		GetComponent<MenuScreen>().OnNonScrollViewGUI += DisplayContent;
 
 		BottlesMenuController.BottlesButton.InitButtons();
 

@@ -70,7 +70,7 @@ public class InputController : MonoBehaviour {
     public bool IsInput(InputType inputType, float time) {
         // With time above 0, a swipe still counts if it was the previous input and happened within
         // that many seconds.
-        return CurrentInput == inputType || ((LastInputType == inputType) && (Time.time - LastInputTime <= time)) ? true : false;
+        return CurrentInput == inputType || ((LastInputType == inputType) && (Time.time - LastInputTime <= time));
     }
 
     void Awake() {

@@ -48,7 +48,7 @@ public class LocationMenuController : MonoBehaviour
 			currentLocation = 0;
 			moving = false;
 			stPos = startPosition;
-			GetComponent<MenuScreen>().OnNonScrollViewGUI += new MenuScreen.MenuScreenEventHandler(DisplayLocations);
+			GetComponent<MenuScreen>().OnNonScrollViewGUI += DisplayLocations;
 
 	}
 	

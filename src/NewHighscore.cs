@@ -29,7 +29,7 @@ public class NewHighscore : MonoBehaviour {
     void Start() {
         highscoreSound = SoundsProperties.Instance.highscoreSound;
         // Scale relative to a 910-pixel-high screen.
-        screenMultiplier = Screen.height/(float) 910;
+        screenMultiplier = Screen.height / 910f;
         started = false;
     }
     

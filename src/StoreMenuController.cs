@@ -74,7 +74,7 @@ public class StoreMenuController : MonoBehaviour {
     public GUIStyle customGUIStyle;
     #region Vehicle
     public static bool IsVehicleBought(PersonController.PlayerVehicle vehicle) {
-        var buttonId = (string)null;
+        string buttonId = null;
         switch (vehicle) {
             case PersonController.PlayerVehicle.HoverBoard:
                 buttonId = HoverBoardButtonId;
@@ -97,7 +97,7 @@ public class StoreMenuController : MonoBehaviour {
         GameScrollArrow = true;
 		// DisplayContent draws the scrollable list through MenuScreen's event. The buttons are set
 		// up afterwards in this same call, before any GUI pass runs.
-		GetComponent<MenuScreen>().OnScrollViewGUI += new MenuScreen.MenuScreenEventHandler(DisplayContent);
+		GetComponent<MenuScreen>().OnScrollViewGUI += DisplayContent;
 
         // Initialize buttons
         StoreButton.InitButtons();

@@ -15,6 +15,6 @@ public class checkResolution : MonoBehaviour
 	
 	void OnGUI ()
 	{
-		GUI.Label(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.5f, (float)Screen.width * 0.5f, (float)Screen.height * 0.3f), Screen.width + " : " + Screen.height);
+		GUI.Label(new Rect(Screen.width * 0.25f, Screen.height * 0.5f, Screen.width * 0.5f, Screen.height * 0.3f), Screen.width + " : " + Screen.height);
 	}
 }
