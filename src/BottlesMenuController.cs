@@ -414,10 +414,10 @@ public class BottlesMenuController : MonoBehaviour
 
 
 
-			GUIStyle customstyle = new GUIStyle();
-			customstyle.normal.background = this.ButtonBackground;
+			GUIStyle backgroundStyle = new GUIStyle();
+			backgroundStyle.normal.background = this.ButtonBackground;
 			
-			if (AudioController.ButtonSound(Tools.ScaledRect(buttonInfo.backgroundRect.x, buttonInfo.backgroundRect.y + padding, buttonInfo.backgroundRect.width, buttonInfo.backgroundRect.height, true), string.Empty, customstyle) && handleTap)
+			if (AudioController.ButtonSound(Tools.ScaledRect(buttonInfo.backgroundRect.x, buttonInfo.backgroundRect.y + padding, buttonInfo.backgroundRect.width, buttonInfo.backgroundRect.height, true), string.Empty, backgroundStyle) && handleTap)
 			{
 				BottlesMenuController.BottlesButton.Instance.UncheckAll();
 				this.SetChecked(this);
@@ -430,10 +430,10 @@ public class BottlesMenuController : MonoBehaviour
 			// draw icon
 			if (Icon != null)
 			{
-				GUIStyle customStyle = new GUIStyle();
-				customStyle.normal.background = this.Icon;
+				GUIStyle iconStyle = new GUIStyle();
+				iconStyle.normal.background = this.Icon;
 				
-				AudioController.ButtonSound(Tools.ScaledRect(buttonInfo.iconRect.x, buttonInfo.iconRect.y + padding, buttonInfo.iconRect.width, buttonInfo.iconRect.height), string.Empty, customStyle);
+				AudioController.ButtonSound(Tools.ScaledRect(buttonInfo.iconRect.x, buttonInfo.iconRect.y + padding, buttonInfo.iconRect.width, buttonInfo.iconRect.height), string.Empty, iconStyle);
 			}
 			
 			
@@ -459,28 +459,28 @@ public class BottlesMenuController : MonoBehaviour
 			
 			
 			//draw name
-			GUIStyle customStyle1 = new GUIStyle();
-			customStyle1.font = this.ButtonNameFont;
-			customStyle1.fontSize = labelFontSize;
-			customStyle1.alignment = TextAnchor.MiddleLeft;
-			customStyle1.normal.textColor = new Color(1, 1, 1);
-			GUI.Label(Tools.ScaledRect(buttonInfo.nameRect.x + ((this.Icon != null) ? buttonInfo.iconPadding.width + buttonInfo.iconRect.width : 0), buttonInfo.nameRect.y + padding, buttonInfo.nameRect.width, buttonInfo.nameRect.height), this.Name, customStyle1);
+			GUIStyle nameStyle = new GUIStyle();
+			nameStyle.font = this.ButtonNameFont;
+			nameStyle.fontSize = labelFontSize;
+			nameStyle.alignment = TextAnchor.MiddleLeft;
+			nameStyle.normal.textColor = new Color(1, 1, 1);
+			GUI.Label(Tools.ScaledRect(buttonInfo.nameRect.x + ((this.Icon != null) ? buttonInfo.iconPadding.width + buttonInfo.iconRect.width : 0), buttonInfo.nameRect.y + padding, buttonInfo.nameRect.width, buttonInfo.nameRect.height), this.Name, nameStyle);
 			
 			
-			GUIStyle customStyle2 = new GUIStyle();
-			customStyle2.font = this.InGameSkin.font;
-			customStyle2.fontSize = (int)(labelFontSize * 0.85f);
-			customStyle2.alignment = TextAnchor.MiddleRight;
-			customStyle2.normal.textColor = this.IsBought ? new Color(0.04f, 0.25f, 0.25f) : new Color(1, 1, 1);
-			GUI.Label(Tools.ScaledRect(buttonInfo.bottlesRect.x, buttonInfo.bottlesRect.y + padding, buttonInfo.bottlesRect.width, buttonInfo.bottlesRect.height), String.Format("{0:N0}", this.BottlesCount), customStyle2);
+			GUIStyle bottlesStyle = new GUIStyle();
+			bottlesStyle.font = this.InGameSkin.font;
+			bottlesStyle.fontSize = (int)(labelFontSize * 0.85f);
+			bottlesStyle.alignment = TextAnchor.MiddleRight;
+			bottlesStyle.normal.textColor = this.IsBought ? new Color(0.04f, 0.25f, 0.25f) : new Color(1, 1, 1);
+			GUI.Label(Tools.ScaledRect(buttonInfo.bottlesRect.x, buttonInfo.bottlesRect.y + padding, buttonInfo.bottlesRect.width, buttonInfo.bottlesRect.height), String.Format("{0:N0}", this.BottlesCount), bottlesStyle);
 			
 			// draw price
-			GUIStyle customStyle3 = new GUIStyle();
-			customStyle3.font = buttonInfo.priceFont;
-			customStyle3.fontSize = (int)(labelFontSize * 0.8f);
-			customStyle3.alignment = TextAnchor.MiddleRight;
-			customStyle3.normal.textColor = new Color(1, 1, 1);
-			GUI.Label(Tools.ScaledRect(buttonInfo.priceRect.x, buttonInfo.priceRect.y + padding, buttonInfo.priceRect.width, buttonInfo.priceRect.height), String.Format("${0:0.00}", this.Price), customStyle3);
+			GUIStyle priceStyle = new GUIStyle();
+			priceStyle.font = buttonInfo.priceFont;
+			priceStyle.fontSize = (int)(labelFontSize * 0.8f);
+			priceStyle.alignment = TextAnchor.MiddleRight;
+			priceStyle.normal.textColor = new Color(1, 1, 1);
+			GUI.Label(Tools.ScaledRect(buttonInfo.priceRect.x, buttonInfo.priceRect.y + padding, buttonInfo.priceRect.width, buttonInfo.priceRect.height), String.Format("${0:0.00}", this.Price), priceStyle);
 		}
 		
 		

@@ -203,23 +203,23 @@ public class StoreMenuController : MonoBehaviour {
         switch (button.ButtonType) {
             case StoreMenuButtonType.PowerUp:
                 OnUpgradePowerUpButtonClicked(button);
-                var dictiory = new Dictionary<string, string>();
-                dictiory.Add("Power up", button.Name);
-                dictiory.Add(LevelPlayerPrefsPrefix, button.Level.ToString());
+                var powerUpParams = new Dictionary<string, string>();
+                powerUpParams.Add("Power up", button.Name);
+                powerUpParams.Add(LevelPlayerPrefsPrefix, button.Level.ToString());
                 
                 break;
             case StoreMenuButtonType.Vehicle:
                 OnBuyVehicleButtonClicked(button);
                 
-                var dictiory1 = new Dictionary<string, string>();
-                dictiory1.Add("Vehicle", button.Name);
+                var vehicleParams = new Dictionary<string, string>();
+                vehicleParams.Add("Vehicle", button.Name);
                 
                 break;
             case StoreMenuButtonType.Location:
                 OnBuyLocationButtonClicked(button);
                 
-                var dictiory2 = new Dictionary<string, string>();
-                dictiory2.Add("Location", button.Name);
+                var locationParams = new Dictionary<string, string>();
+                locationParams.Add("Location", button.Name);
                 
                 break;
             case StoreMenuButtonType.UnlockA2Z:

@@ -388,52 +388,52 @@ public class UIController : MonoBehaviour {
 		GUI.Label(Tools.ScaleRect(deathScreenScoreRect), string.Format("{0:N0}", StatsController.Instance.Score), scoreStyle);
 		
 		//Untuk membua text di Lettersretrived dan time
-		GUIStyle leftTestStyle = new GUIStyle();
-		leftTestStyle.font = menuSkin.font;
+		GUIStyle leftTextStyle = new GUIStyle();
+		leftTextStyle.font = menuSkin.font;
 		
 		//scaling letter dan time
 		if (Screen.height <= 520) {
-			leftTestStyle.fontSize = 13;
+			leftTextStyle.fontSize = 13;
 		} else if (Screen.height <= 1200) {
-			leftTestStyle.fontSize = 29;
+			leftTextStyle.fontSize = 29;
 		} else if (Screen.height >= 2000) {
-			leftTestStyle.fontSize = 36;
+			leftTextStyle.fontSize = 36;
 		} else {
-			leftTestStyle.fontSize = 43;
+			leftTextStyle.fontSize = 43;
 		}
-		leftTestStyle.alignment = TextAnchor.MiddleRight;
-		leftTestStyle.normal.textColor = Color.white;
+		leftTextStyle.alignment = TextAnchor.MiddleRight;
+		leftTextStyle.normal.textColor = Color.white;
 		
-		GUIStyle rightTestStyle = new GUIStyle();
-		rightTestStyle.font = Rightfont;
+		GUIStyle rightTextStyle = new GUIStyle();
+		rightTextStyle.font = Rightfont;
 		
 		//Scaling text letter dan time
 		if (Screen.height <= 520) {
-			rightTestStyle.fontSize = 25;
+			rightTextStyle.fontSize = 25;
 		} else if (Screen.height <= 1200) {
-			rightTestStyle.fontSize = 50;
+			rightTextStyle.fontSize = 50;
 		} else if (Screen.height >= 2000) {
-			rightTestStyle.fontSize = 50;
+			rightTextStyle.fontSize = 50;
 		} else {
-			rightTestStyle.fontSize = 55;
+			rightTextStyle.fontSize = 55;
 		}
 		
-		rightTestStyle.alignment = TextAnchor.MiddleLeft;
-		rightTestStyle.normal.textColor = Color.yellow;
+		rightTextStyle.alignment = TextAnchor.MiddleLeft;
+		rightTextStyle.normal.textColor = Color.yellow;
 		
 		// Reused as the row offset for the label pairs, so rows start at their rect's own y.
 		iterator = 0;
 		
 		//menampilkan string Letter Collected:
-		GUI.Label(Tools.ScaledRect(deathScreenLeftTextRect.x, deathScreenLeftTextRect.y + iterator, deathScreenLeftTextRect.width, deathScreenLeftTextRect.height), string.Format("{0}", "Letters Collected:"), leftTestStyle);
+		GUI.Label(Tools.ScaledRect(deathScreenLeftTextRect.x, deathScreenLeftTextRect.y + iterator, deathScreenLeftTextRect.width, deathScreenLeftTextRect.height), string.Format("{0}", "Letters Collected:"), leftTextStyle);
 		//text menampilkan score dari text letter collected
-		GUI.Label(Tools.ScaledRect(deathScreenRightTextRect.x, deathScreenRightTextRect.y + iterator, deathScreenRightTextRect.width, deathScreenRightTextRect.height), string.Format("{0}", textvalue.instance.alphabetcollected), rightTestStyle);
+		GUI.Label(Tools.ScaledRect(deathScreenRightTextRect.x, deathScreenRightTextRect.y + iterator, deathScreenRightTextRect.width, deathScreenRightTextRect.height), string.Format("{0}", textvalue.instance.alphabetcollected), rightTextStyle);
 		iterator += deathScreenTextPadding;
 		
 		//menampilkan string time
-		GUI.Label(Tools.ScaledRect(deathScreenLeftTextRect.x, deathScreenLeftTextRect.y + iterator, deathScreenLeftTextRect.width, deathScreenLeftTextRect.height), string.Format("{0}", "Time:"), leftTestStyle);
+		GUI.Label(Tools.ScaledRect(deathScreenLeftTextRect.x, deathScreenLeftTextRect.y + iterator, deathScreenLeftTextRect.width, deathScreenLeftTextRect.height), string.Format("{0}", "Time:"), leftTextStyle);
 		//Menampilkan score dari waktu terkumpul 
-		GUI.Label(Tools.ScaledRect(deathScreenRightTextRect.x, deathScreenRightTextRect.y + iterator, deathScreenRightTextRect.width, deathScreenRightTextRect.height), string.Format("{0}", timer.instance.texttime), rightTestStyle);
+		GUI.Label(Tools.ScaledRect(deathScreenRightTextRect.x, deathScreenRightTextRect.y + iterator, deathScreenRightTextRect.width, deathScreenRightTextRect.height), string.Format("{0}", timer.instance.texttime), rightTextStyle);
 		
 		
 		iterator += deathScreenTextPadding;
