@@ -35,7 +35,6 @@ public class StatsMenuController : MonoBehaviour {
 		
 		// Styles are rebuilt on every OnGUI call, which runs several times per frame.
 		GUIStyle header = new GUIStyle { font = menuSkin.font, fontSize = 30, alignment = TextAnchor.MiddleCenter, normal = { textColor = new Color(1,1,1) } };
-		GUIStyle header1 = new GUIStyle { font = menuSkin.font, fontSize = 30, alignment = TextAnchor.MiddleCenter, normal = { textColor = new Color(1,1,1) } };
 		GUI.Label(Tools.ScaleRect(singleHeaderRect, true, false), "Single Fly", header);
 		var singleFlyDict = new Dictionary<string, string>{{"Max Time:", PlayerPrefs.GetString("statstimer")}, {"Letters Collected:", string.Format("{0}", StatsController.Instance.totalalphabets)}};
 

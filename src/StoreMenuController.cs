@@ -628,7 +628,7 @@ public class StoreMenuController : MonoBehaviour {
             // Items with Level -1 have no level bar. Others show five icons, and the first Level
             // of them are lit, so at level 3 icons 0 to 2 are on.
             if (Level > -1) {
-                for (var i = 0; i != 5; i++) {
+                for (var i = 0; i != MaxPowerUpLevel; i++) {
                     var levelStyle = new GUIStyle();
                     levelStyle.normal.background = i <= Level - 1 ? LevelIconOn: LevelIconOff;
                     AudioController.ButtonSound(Tools.ScaledRect(currentInfo.levelIconRect.x + i * currentInfo.levelIconPaddingX, currentInfo.levelIconRect.y + padding, currentInfo.levelIconRect.width, currentInfo.levelIconRect.height), string.Empty, levelStyle);
